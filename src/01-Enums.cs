@@ -1,5 +1,97 @@
 using System;
 
+public enum AlertPanelSize
+{
+	Normal
+}
+
+public enum BeardID
+{
+	None = 0,
+	JoeOffice = 1
+}
+
+public enum BloodID
+{
+	Red,
+	Green,
+	Censored
+}
+
+public enum BossCustomizationCategory
+{
+	Skin,
+	Clothing,
+	Shoe,
+	Beard,
+	Eye,
+	Hair,
+	Nose,
+	FaceBlemish,
+	Hat,
+	Glasses,
+	Mouth
+}
+
+public enum BossID
+{
+	JoeOffice,
+	JackStuckUp,
+	HeatherGossip,
+	SamFreaky,
+	Custom
+}
+
+public enum BossRewardType
+{
+	None,
+	WeaponPart,
+	Gold,
+	Diamond
+}
+
+public enum BossState
+{
+	Locked,
+	Unlocked,
+	Defeated
+}
+
+public enum BossTextID
+{
+	Greeting,
+	Hurt,
+	Idle,
+	Stage,
+	Weapon
+}
+
+/// <summary>
+/// None: always unlocked; BossDefeated: once the boss named by UnlockID is defeated; BossKills: once
+/// UnlockCount bosses have been killed.
+/// </summary>
+public enum BossUnlockRequirement
+{
+	None,
+	BossDefeated,
+	BossKills
+}
+
+public enum BossVoiceID
+{
+	Default,
+	Deep,
+	High
+}
+
+public enum ClothingID
+{
+	None = 0,
+	JoeOffice = 1,
+	JackStuckUp = 7,
+	HeatherGossip = 8
+}
+
 /// <summary>
 /// Values are explicit and gapped (nothing between 1 and 6), so a value may be stored or mapped to
 /// assets by number; never renumber an existing member, only append new ones with unused values.
@@ -867,4 +959,65 @@ public enum NotificationType
 	Alert,
 	Error,
 	Friends
+}
+
+public enum PurchaseType
+{
+	None
+}
+
+public enum ShoeID
+{
+	None = 0,
+	JoeOffice = 1
+}
+
+public enum SkinID
+{
+	White,
+	Dark
+}
+
+/// <summary>
+/// Stage N has the value N; a mirror stage is its stage plus 30.
+/// </summary>
+public enum StageID
+{
+	None = 0,
+	Office = 1,
+	GameShop = 2,
+	Theatre = 3,
+	OfficeMirror = 31,
+	GameShopMirror = 32,
+	TheatreMirror = 33
+}
+
+public enum TouchType
+{
+	Began,
+	Moved,
+	Ended
+}
+
+public enum WeaponID
+{
+	None,
+	Pistol,
+	Eggs,
+	PortalGun
+}
+
+public enum WeaponLevel
+{
+	Locked,
+	Assembled,
+	Upgraded
+}
+
+public enum WeaponPartID
+{
+	None,
+	PistolBarrel,
+	PistolGrip,
+	PortalCore
 }

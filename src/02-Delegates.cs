@@ -7,3 +7,4 @@ using System;
 public delegate string GetAssetPathDelegate(UnityEngine.Object asset);
 public delegate string GUIDFromPathDelegate(string guid);
 public delegate UnityEngine.Object LoadAssetDelegate(string path, Type type);
+public delegate string PathFromGUIDDelegate(string guid);

@@ -1,0 +1,4 @@
+public class FinisherController : Singleton<FinisherController>
+{
+	public bool isDoingFinisherSequence;
+}

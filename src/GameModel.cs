@@ -1,0 +1,5 @@
+public class GameModel : Singleton<GameModel>
+{
+	public BloodID optionBloodID;
+	public bool gameLoaded;
+}

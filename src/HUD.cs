@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HUD : Singleton<HUD>
+{
+	public GameObject storePanel;
+}
