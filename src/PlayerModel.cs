@@ -394,6 +394,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 			float prevRate = (float)bonusEarnRate;
 			level ++;
 			UpdateBonusEarnRate();
+			requiredXP = LevelUpXP;
 
 			// Show panel
 			PanelModel.instance.CreateLevelUpPanel((int)level, 
