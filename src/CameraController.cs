@@ -214,6 +214,8 @@ public class CameraController : Singleton<CameraController>
             yield return null;
             t += Time.deltaTime / aTime;
         }
+        transparencyColor.a = aValue;
+        whiteScreen.color = transparencyColor;
 
     }
 }
