@@ -129,25 +129,25 @@ public class BossModel : Singleton<BossModel>, ISavable
         // save replaces them. Example: customBosses 3 gives three entries.
         if (allCustomInfo.Count == 0 && customBosses > 0)
         {
-            // One shared instance is added every time, so a customization set through one index
-            // shows in all placeholders until they are replaced.
-            BossInfo aInfo = new BossInfo(
-                BossID.Custom,
-                SkinID.White,
-                ClothingID.JoeOffice,
-                ShoeID.JoeOffice,
-                BeardID.JoeOffice,
-                EyeID.JoeOffice,
-                HairID.JoeOffice,
-                NoseID.None,
-                FaceBlemishID.None,
-                HatID.None,
-                GlassesID.None,
-                MouthID.JoeOffice,
-                BossVoiceID.Default);
-
+            // Each placeholder is an instance of its own, so a customization set through one index
+            // changes that boss alone.
             for (int iBoss = 0; iBoss < customBosses; ++iBoss)
             {
+                BossInfo aInfo = new BossInfo(
+                    BossID.Custom,
+                    SkinID.White,
+                    ClothingID.JoeOffice,
+                    ShoeID.JoeOffice,
+                    BeardID.JoeOffice,
+                    EyeID.JoeOffice,
+                    HairID.JoeOffice,
+                    NoseID.None,
+                    FaceBlemishID.None,
+                    HatID.None,
+                    GlassesID.None,
+                    MouthID.JoeOffice,
+                    BossVoiceID.Default);
+
                 allCustomInfo.Add(aInfo);
             }
         }

@@ -93,15 +93,15 @@ public class CameraController : Singleton<CameraController>
         camToMod.transform.position = new Vector3(
             Mathf.Clamp(zoomBodyPart.transform.position.x, -maxWidth, maxWidth),
             Mathf.Clamp(zoomBodyPart.transform.position.y, -maxHeight, maxHeight),
-            Camera.main.transform.position.z);
+            camToMod.transform.position.z);
 
         // At full zoom the camera returns home, normal speed resumes and zooming out begins.
-        if (Camera.main.orthographicSize <= endSize && !isEnded)
+        if (camToMod.orthographicSize <= endSize && !isEnded)
         {
             CancelInvoke("KillCamZoomIn");
             InvokeRepeating("KillCamZoomOut", 0, timePerZoom);
             camToMod.transform.position = originalCameraPosition;
-            focusBorder.SetActive(false);
+            Destroy(focusBorder);
             Time.timeScale = 1f;
             isEnded = false;
         }
@@ -127,7 +127,7 @@ public class CameraController : Singleton<CameraController>
         }
 
         // Size is snapped to initSize to remove overshoot from the step.
-        if (Camera.main.orthographicSize >= initSize && !isEnded)
+        if (camToMod.orthographicSize >= initSize && !isEnded)
         {
             camToMod.orthographicSize = initSize;
             CancelInvoke("KillCamZoomOut");
@@ -199,14 +199,17 @@ public class CameraController : Singleton<CameraController>
     private IEnumerator ReduceTransparency(float aValue, float aTime)
     {
         float t = 0f;
+        // This fade keeps its own sprite and colour, so a later ScreenBlind does not take them over.
+        tk2dSprite sprite = whiteScreen;
+        Color color = transparencyColor;
         // Fades alpha from 1 to aValue over aTime seconds; aTime of 0 makes t infinite after the
         // first frame.
         while (t < 1f)
         {
-            transparencyColor.a = Mathf.Lerp(1f, aValue, t);
-            whiteScreen.color = transparencyColor;
+            color.a = Mathf.Lerp(1f, aValue, t);
+            sprite.color = color;
 
-            if (transparencyColor.a <= 0)
+            if (color.a <= 0)
             {
                 StopCoroutine("ReduceTransparency");
                 break;
@@ -214,8 +217,8 @@ public class CameraController : Singleton<CameraController>
             yield return null;
             t += Time.deltaTime / aTime;
         }
-        transparencyColor.a = aValue;
-        whiteScreen.color = transparencyColor;
+        color.a = aValue;
+        sprite.color = color;
 
     }
 }

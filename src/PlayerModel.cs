@@ -63,6 +63,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 	{
 		if(iPause)
 		{
+			SyncTimeElapsed();
 		}
 		else
 		{
@@ -350,15 +351,15 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 
 		int requiredXP = LevelUpXP;
 		bool totalXPChanged = false;
-		// One grant can cross several levels. Each pass removes one requirement and applies one
-		// level's rewards.
-		while(xp >= requiredXP)
+		// One grant can cross several levels, up to the table's last one. Each pass removes one
+		// requirement and applies one level's rewards.
+		while(level < allLevelInfo.Length && xp >= requiredXP)
 		{
 			totalXPChanged = true;
 			xp -= requiredXP;
 
 			// The index is the current level, and row index is Level column minus 1, so this reads
-			// the row of the level being reached. The table needs a row for level + 1.
+			// the row of the level being reached.
 			int heartRewardAmount = allLevelInfo[level].heartReward;
 			int diamondRewardAmount = allLevelInfo[level].diamondReward;
 
@@ -387,12 +388,10 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 			hearts += heartRewardAmount;
 			diamonds += diamondRewardAmount;
 
-			// Runs before level++, so the bonus is computed from the level being left.
-			SetBeginnerBonus();
-
 			// Captured before level++ so the panel can show the old rate next to the new one.
 			float prevRate = (float)bonusEarnRate;
 			level ++;
+			SetBeginnerBonus();
 			UpdateBonusEarnRate();
 			requiredXP = LevelUpXP;
 

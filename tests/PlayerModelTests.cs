@@ -52,7 +52,12 @@ public class PlayerModelTests : EngineTest
 		Assert.EndsWith("5 diamonds, 2 hearts", panels[0]);
 		Assert.EndsWith("2 diamonds, 5 hearts", panels[1]);
 		Assert.Equal(0.03f, (float)Player.bonusEarnRate, 4);
-		Assert.Equal(2.5f - 0.15f * 2, (float)Player.beginnerBonus, 4);
+		Assert.Equal(2.5f - 0.15f * 3, (float)Player.beginnerBonus, 4);
+
+		// 900 XP takes level 3 to the table's last level, 10; the rest stays as XP there.
+		Player.AddXP(1200);
+		Assert.Equal(10, (int)Player.level);
+		Assert.Equal(300, (int)Player.xp);
 	}
 
 	[Fact]

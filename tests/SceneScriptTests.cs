@@ -85,9 +85,19 @@ public class SceneScriptTests : EngineTest
 		RunFrames(1);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(rest, cam.transform.position);
-		Assert.False(border.activeSelf);
+		Assert.True(border == null);
 		RunFrames(10);
 		Assert.Equal(5f, cam.orthographicSize, 3);
+
+		// A camera set in the inspector other than the main one ends its zoom too.
+		GameObject other = new GameObject("Kill Cam");
+		cc.camToMod = other.AddComponent<Camera>();
+		cc.ActivateKillCam(head);
+		RunFrames(4);
+		Assert.Equal(1f, Time.timeScale);
+		RunFrames(10);
+		Assert.Equal(5f, cc.camToMod.orthographicSize, 3);
+		Assert.Equal(5f, cam.orthographicSize);
 	}
 
 	[Fact]
@@ -148,6 +158,14 @@ public class SceneScriptTests : EngineTest
 		Assert.Equal(0.5f, white.color.a, 2);
 		RunFrames(30, 0.01f);
 		Assert.Equal(0f, white.color.a);
+
+		// A blind during a running fade leaves the earlier white copy fading to the end.
+		cc.ScreenBlind();
+		tk2dSprite first = Field<tk2dSprite>(cc, "whiteScreen");
+		RunFrames(25, 0.01f);
+		cc.ScreenBlind();
+		RunFrames(30, 0.01f);
+		Assert.Equal(0f, first.color.a);
 	}
 
 	[Fact]
