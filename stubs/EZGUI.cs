@@ -1,4 +1,4 @@
-// Stand-in for the EZ GUI types that 03-Interfaces.cs names. Types only; nothing calls them.
+// Stand-in for the EZ GUI types that Interfaces.cs names. Types only; nothing calls them.
 public class SpriteRoot
 {
 	public enum ANCHOR_METHOD
