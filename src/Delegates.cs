@@ -5,6 +5,6 @@ using System;
 /// database.
 /// </summary>
 public delegate string GetAssetPathDelegate(UnityEngine.Object asset);
-public delegate string GUIDFromPathDelegate(string guid);
+public delegate string GUIDFromPathDelegate(string path);
 public delegate UnityEngine.Object LoadAssetDelegate(string path, Type type);
 public delegate string PathFromGUIDDelegate(string guid);

@@ -31,7 +31,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 	public ObscuredInt videoCount{ get; set; }
 
 	private ObscuredFloat fractionalGold = 0f;
-	private DateTime lastTimeElaspsedSyncTime = DateTime.UtcNow;
+	private DateTime lastTimeElapsedSyncTime = DateTime.UtcNow;
 
 	protected override void Awake() 
 	{
@@ -68,7 +68,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 		else
 		{
 			// Restarts the sync point on resume so time spent paused is not added to timeElapsed.
-			lastTimeElaspsedSyncTime = DateTime.UtcNow;
+			lastTimeElapsedSyncTime = DateTime.UtcNow;
 		}
 	}
 
@@ -363,7 +363,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 			int heartRewardAmount = allLevelInfo[level].heartReward;
 			int diamondRewardAmount = allLevelInfo[level].diamondReward;
 
-			// Calculate how many are still dopped.
+			// Calculate how many are still dropped.
 			int dynamicHeartCount = GHConst.MAX_DROPPED_HEART_COUNT;
 			int dynamicDiamondCount = GHConst.MAX_DROPPED_DIAMOND_COUNT;
 			if(heartRewardAmount >= dynamicHeartCount)
@@ -493,8 +493,8 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 	// Stats
 	private void SyncTimeElapsed()
 	{
-		timeElapsed += DateTime.UtcNow - lastTimeElaspsedSyncTime;
-		lastTimeElaspsedSyncTime = DateTime.UtcNow;
+		timeElapsed += DateTime.UtcNow - lastTimeElapsedSyncTime;
+		lastTimeElapsedSyncTime = DateTime.UtcNow;
 	}
 
 	private TimeSpan timeElapsed;
