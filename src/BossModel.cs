@@ -288,8 +288,7 @@ public class BossModel : Singleton<BossModel>, ISavable
         // Random.Range with int bounds excludes the max, so any index in the array can be picked.
         // Every stored array has at least one line.
         string mindTeaserString = defaultChatterList[Random.Range(0, defaultChatterList.Length)];
-        string result = Singleton<LocalizationModel>.instance.GetLocalizedString(mindTeaserString);
-        return result;
+        return Singleton<LocalizationModel>.instance.GetLocalizedString(mindTeaserString);
     }
 
     public string GetRandomBossWeaponText(WeaponID weaponID)
@@ -301,13 +300,11 @@ public class BossModel : Singleton<BossModel>, ISavable
         }
         string[] defaultChatterList = allWeaponText[weaponID];
         string mindTeaserString = defaultChatterList[Random.Range(0, defaultChatterList.Length)];
-        string result = Singleton<LocalizationModel>.instance.GetLocalizedString(mindTeaserString);
-        return result;
+        return Singleton<LocalizationModel>.instance.GetLocalizedString(mindTeaserString);
     }
 
     public string GetRandomBossStageText(StageID stageID)
     {
-        StageTextID stageTextID = StageTextID.None;
         int stageIDInt = (int)stageID;
         // Stage IDs above 30 fold onto the same text IDs as stage minus 30. Example: stage 33 uses
         // text ID 3, Theatre.
@@ -315,7 +312,7 @@ public class BossModel : Singleton<BossModel>, ISavable
         {
             stageIDInt -= 30;
         }
-        stageTextID = (StageTextID)stageIDInt;
+        StageTextID stageTextID = (StageTextID)stageIDInt;
         if (!allStageText.ContainsKey(stageTextID))
         {
             Debug.LogWarning("Key " + stageID + " not found in allStageText");
@@ -323,8 +320,7 @@ public class BossModel : Singleton<BossModel>, ISavable
         }
         string[] defaultChatterList = allStageText[stageTextID];
         string mindTeaserString = defaultChatterList[Random.Range(0, defaultChatterList.Length)];
-        string result = Singleton<LocalizationModel>.instance.GetLocalizedString(mindTeaserString);
-        return result;
+        return Singleton<LocalizationModel>.instance.GetLocalizedString(mindTeaserString);
     }
 
     /// <summary>

@@ -60,7 +60,7 @@ public class CameraController : Singleton<CameraController>
 
         isEnded = false;
 
-        focusBorder = Instantiate(darkBorder.gameObject) as GameObject;
+        focusBorder = Instantiate(darkBorder.gameObject);
         focusBorder.transform.parent = camToMod.transform;
 
         zoomBodyPart = bodyPartZoom;
@@ -185,13 +185,13 @@ public class CameraController : Singleton<CameraController>
 
     public void ScreenBlind()
     {
-        GameObject go = Instantiate(whiteScreenPrefab.gameObject, transform.position, Quaternion.identity) as GameObject;
+        GameObject go = Instantiate(whiteScreenPrefab.gameObject, transform.position, Quaternion.identity);
 
         // Fixed placement that the white sprite must cover the view from.
         go.transform.position = new Vector3(-15.0f, 15.0f, -5);
         whiteScreen = go.GetComponent<tk2dSprite>();
         transparencyColor = Color.white;
-        whiteScreen.GetComponent<tk2dSprite>().color = transparencyColor;
+        whiteScreen.color = transparencyColor;
 
         StartCoroutine(ReduceTransparency(0, fadeTime));
     }

@@ -9,7 +9,7 @@ public class ChangeShaderStartScript : MonoBehaviour
         // Only null is skipped; an empty or unknown name goes to Shader.Find as is.
         if (newShaderName != null)
         {
-            GetComponent<MeshRenderer>().material.shader = Shader.Find(newShaderName); ;
+            GetComponent<MeshRenderer>().material.shader = Shader.Find(newShaderName);
         }
     }
 }

@@ -71,7 +71,7 @@ public class PlaySceneController : MonoBehaviour
 			// Wrapped so the id stays inside the arrays. With 6 fingers, id 7 maps to slot 1 and
 			// can share it with another touch.
 			fingerId = fingerId % (maxFingers);
-			Vector3 currTouchPosition = (Vector3)currTouch.position;
+			Vector3 currTouchPosition = currTouch.position;
 			if(currTouch.phase == TouchPhase.Began){
 					touchBeganPositions[fingerId] = currTouchPosition;
 					TouchBegan(fingerId,currTouchPosition);

@@ -226,15 +226,13 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 		if(f>0f)
 		{
 			float d = Mathf.Floor(f);
-			float fractionalPart = f - d;
-			fractionalGold = fractionalPart;
+			fractionalGold = f - d;
 			AddGold((int)d);
 		}
 		else
 		{
 			float d = Mathf.Ceil(f);
-			float fractionalPart = f - d;
-			fractionalGold = fractionalPart;
+			fractionalGold = f - d;
 			AddGold((int)d);
 		}
 
@@ -245,7 +243,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 		gold += i; 
 		if(GameController.instance.GoldUpdatedDelegate != null)
 		{
-			GameController.instance.GoldUpdatedDelegate((int)gold, i);
+			GameController.instance.GoldUpdatedDelegate(gold, i);
 		}
 	}
 
@@ -259,7 +257,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 		diamonds += i; 
 		if(GameController.instance.DiamondUpdatedDelegate != null)
 		{
-			GameController.instance.DiamondUpdatedDelegate((int)diamonds, i);
+			GameController.instance.DiamondUpdatedDelegate(diamonds, i);
 		}
 	}
 
@@ -273,7 +271,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 		{
 			if(needToShowFundingPanel)
 			{
-				PanelModel.instance.CreateDiamondFundingPanel(diamondNeeded - (int)diamonds, iPurchaseType, itemName);
+				PanelModel.instance.CreateDiamondFundingPanel(diamondNeeded - diamonds, iPurchaseType, itemName);
 			}
 			//this disables diamond system
 			return true;
@@ -290,7 +288,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 		hearts += i; 
 		if(GameController.instance.HeartUpdatedDelegate != null)
 		{
-			GameController.instance.HeartUpdatedDelegate((int)hearts, i);
+			GameController.instance.HeartUpdatedDelegate(hearts, i);
 		}
 	}
 
@@ -301,7 +299,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 			hearts --;
 			if(GameController.instance.HeartUpdatedDelegate != null)
 			{
-				GameController.instance.HeartUpdatedDelegate((int)hearts, -1);
+				GameController.instance.HeartUpdatedDelegate(hearts, -1);
 			}
 			return true;
 		}
@@ -315,7 +313,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 	{
 		// Price rises linearly with hearts bought. With base 100 and increment 50, the third
 		// purchase costs 200.
-		return ServerVarsModel.heartPriceBase + (int)timePurchasedHeart * ServerVarsModel.heartPriceIncrement;
+		return ServerVarsModel.heartPriceBase + timePurchasedHeart * ServerVarsModel.heartPriceIncrement;
 	}
 
 	public void BuyHearts()
@@ -389,16 +387,16 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 			diamonds += diamondRewardAmount;
 
 			// Captured before level++ so the panel can show the old rate next to the new one.
-			float prevRate = (float)bonusEarnRate;
+			float prevRate = bonusEarnRate;
 			level ++;
 			SetBeginnerBonus();
 			UpdateBonusEarnRate();
 			requiredXP = LevelUpXP;
 
 			// Show panel
-			PanelModel.instance.CreateLevelUpPanel((int)level, 
+			PanelModel.instance.CreateLevelUpPanel(level, 
 				prevRate, 
-				(float)bonusEarnRate, 
+				bonusEarnRate, 
 				diamondRewardAmount + dynamicDiamondCount, 
 				heartRewardAmount + dynamicHeartCount,
 				dynamicDiamondCount,dynamicHeartCount);
@@ -406,7 +404,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 
 		if(GameController.instance.XPUpdatedDelegate != null)
 		{
-			GameController.instance.XPUpdatedDelegate((int)level, (int)xp, LevelUpXP, totalXPChanged);
+			GameController.instance.XPUpdatedDelegate(level, xp, LevelUpXP, totalXPChanged);
 		}
 	}
 
@@ -426,7 +424,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 
 		if(GameController.instance.GameTicketUpdatedDelegate != null)
 		{
-			GameController.instance.GameTicketUpdatedDelegate((int)gameTicket);
+			GameController.instance.GameTicketUpdatedDelegate(gameTicket);
 		}
 	}
 
@@ -486,7 +484,7 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 
 		if(GameController.instance.BossTrophyUpdatedDelegate != null)
 		{
-			GameController.instance.BossTrophyUpdatedDelegate((int)bossTrophies, 1);
+			GameController.instance.BossTrophyUpdatedDelegate(bossTrophies, 1);
 		}
 	}
 
@@ -515,8 +513,8 @@ public class PlayerModel : Singleton<PlayerModel>, ISavable
 	{
 		// Starts at 2.5 and falls 0.15 per level, floored at 1. Level 1 gives 2.35, and from level
 		// 10 it stays 1.
-		beginnerBonus = maxMultiplier - multiplierStep * (int)level;
-		if((float)beginnerBonus < 1f)
+		beginnerBonus = maxMultiplier - multiplierStep * level;
+		if(beginnerBonus < 1f)
 		{
 			beginnerBonus = 1f;
 		}
